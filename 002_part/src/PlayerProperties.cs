@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PlayerProperties : MonoBehaviour {
+
+	public float playerHealth = 100;
+}

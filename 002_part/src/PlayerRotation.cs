@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class PlayerRotation : MonoBehaviour {
+
+	public static bool isPause;
+	public GameObject enemyFirePos;
+}
