@@ -476,16 +476,16 @@ namespace UnityEngine
 		internal static System.Random random = new System.Random();
 		internal static bool backKey, touched;
 		internal static float touchX, touchY;
-		static System.Action<int> levels;
+		static System.Action<int> levelList;
 
-		// A new game: time 0, an empty scene, nothing pending, PlayerPrefs as last saved; levels builds level n.
+		// A new game: time 0, an empty scene, nothing pending, PlayerPrefs as last saved; buildLevel(n) builds level n for Application.LoadLevel.
 		public static void NewGame (System.Action<int> buildLevel)
 		{
 			Clear();
 			frame = 0;
 			levelToLoad = -1;
 			HasQuit = backKey = touched = false;
-			levels = buildLevel;
+			levelList = buildLevel;
 			PlayerPrefs.Load();
 		}
 
@@ -536,7 +536,7 @@ namespace UnityEngine
 				script.Call("OnGUI");
 			if (levelToLoad >= 0) {
 				Clear();
-				levels(levelToLoad);
+				levelList(levelToLoad);
 				System.Console.WriteLine("Level " + levelToLoad + " loaded");
 				levelToLoad = -1;
 			}
