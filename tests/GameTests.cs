@@ -159,6 +159,13 @@ public class GameTests {
 		Engine.Frame();
 		Assert.False(Active("QuitDialog"));
 		Assert.True(Active("Play") && Active("Share") && Active("Title") && Active("SoundOff"));
+		// Opened with the on-screen button, the dialog closes at the next back key, with no second ad.
+		Tap("Menu", "isQuitftn");
+		output.GetStringBuilder().Clear();
+		Engine.Back();
+		Engine.Frame();
+		Assert.False(Active("QuitDialog"));
+		Assert.DoesNotContain("Unity Ads", Output);
 		Tap("Menu", "yesftn");
 		Assert.True(Engine.HasQuit);
 	}

@@ -91,6 +91,7 @@ public class menu : MonoBehaviour {
 	
 	void isQuitftn()
 	{	quitDlg.SetActive(true); 
+		isQuit = true;
 		playbtn.SetActive(false);
 		sharebtn.SetActive (false);
 		title.SetActive(false);
