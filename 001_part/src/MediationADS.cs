@@ -37,8 +37,8 @@ public class MediationADS : MonoBehaviour
 
     void showunityReward()
     {
-        // When no ad is ready, only a log line is written and no reward result is delivered.
-        if (Advertisement.isReady(null))
+        // When the rewarded video is not ready, only a log line is written and no reward result is delivered.
+        if (Advertisement.isReady("rewardedVideo"))
             Advertisement.Show("rewardedVideo", new ShowOptions()
             {
 

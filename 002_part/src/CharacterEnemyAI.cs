@@ -616,9 +616,13 @@ public class CharacterEnemyAI : MonoBehaviour {
 		for (int i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++) 
 			enemyWaypoints[i] = eighthWaypointEnemyArray[i];
 		
-		// Unlike the other waves, this one leaves enemy audio on even when sound effects are off.
 		for (int i = 0; i < 3; i++) {
 			enemyWaypoints [i].SetActive (true);
+			if (PlayerPrefs.GetString("SoundOn") == "False")
+			{
+				Transform myaudio = enemyWaypoints[i].transform.Find("EnemyAudio");
+				myaudio.gameObject.SetActive(false);
+			}
 
 			enemyWaypoints [i].animation.Play ("Fire");
 		}
