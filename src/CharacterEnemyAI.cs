@@ -14,7 +14,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 	/// </summary>
 	private int nextEnemyActive = 4;
 	private static int NUMBER_OF_CHECKPOINTS = 11;
-	private int NUMBER_OF_CHARACTER_ENEMY = 8;
+	private static int NUMBER_OF_CHARACTER_ENEMY = 8;
 	/// <summary>
 	/// One flag per checkpoint; once set, that wave is never spawned again in this scene.
 	/// </summary>
@@ -37,7 +37,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 	/// Holds the current wave's soldiers; slots become null when destroyed, which AllEnemyDestroy
 	/// relies on.
 	/// </summary>
-	private GameObject[] enemyWaypoints = new GameObject[8];
+	private GameObject[] enemyWaypoints = new GameObject[NUMBER_OF_CHARACTER_ENEMY];
 	public GameObject SparkPrefab;
 	public PlayerProperties playerObject;
 	private Texture texPlayerBlood;
@@ -173,7 +173,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 		if (!PlayerRotation.isPause) {
 			// Cancels the repeat once the ramp reaches 8, but the current call still runs and
 			// activates slots up to index 7.
-			if (nextEnemyActive >= 8)
+			if (nextEnemyActive >= NUMBER_OF_CHARACTER_ENEMY)
 				CancelInvoke ("EnemyActive");
 			// Activates every inactive slot below nextEnemyActive, so a slot that was disabled
 			// comes back on the next call.
@@ -227,7 +227,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 
 
 	void StartEffects()
-	{		int enemyIndex = Random.Range(0,8);
+	{		int enemyIndex = Random.Range(0,NUMBER_OF_CHARACTER_ENEMY);
 		
 		
 		
@@ -307,7 +307,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 	{
 	// A single random enemy fires this tick; the loop below repeats that same enemy's shot for
 	// each active slot.
-	int enemyIndex = Random.Range(0,8);
+	int enemyIndex = Random.Range(0,NUMBER_OF_CHARACTER_ENEMY);
 	
 		if (!PlayerRotation.isPause) {
 				for (int i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++) 
