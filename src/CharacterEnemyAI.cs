@@ -73,7 +73,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 
 			// The first wave waits until 2 seconds after startup; later waves wait for the
 			// waypoint flag instead.
-			if (!(Time.time <= 2)) {
+			if (Time.time > 2) {
 				OnFirstPointsEnemyActive ();
 				}
 				}
@@ -81,7 +81,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 		// unspawned checkpoint reacts to one raised flag.
 		if (waypoint.isNextPointActive) {
 						if (!isEnemyActive [1])
-								if (!(Time.time <= 4)) {
+								if (Time.time > 4) {
 										OnSecondPointsEnemyActive ();
 										
 								}
@@ -194,7 +194,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 	void OnFireEnemy ()
 	{
 			if (!PlayerRotation.isPause) {
-						Vector3 direction = default(Vector3);
+						Vector3 direction;
 				
 						for (int i = 0; i < NUMBER_OF_CHARACTER_ENEMY; i++) {
 								if (enemyWaypoints [i] == null)
@@ -207,8 +207,6 @@ public class CharacterEnemyAI : MonoBehaviour {
 								// Cast from 1 unit above the enemy's pivot towards the camera;
 								// only a hit on a "Player"-tagged collider counts.
 								if (Physics.Raycast (enemyWaypoints [i].transform.position + new Vector3 (0f, 1f, 0f), direction, out hit)) {
-										Vector3 sourceVector = hit.point - enemyWaypoints [i].transform.position;
-										Vector3 reflectVector = Vector3.Reflect (sourceVector, hit.normal);
 
 												Debug.DrawLine (enemyWaypoints [i].transform.position, hit.point, Color.red);
 						
@@ -216,7 +214,7 @@ public class CharacterEnemyAI : MonoBehaviour {
 														// Damage is per frame per enemy with line of sight:
 														// at 60 fps one enemy removes 3 health per second.
 														playerObject.playerHealth = playerObject.playerHealth - 0.05f;
-														if (!(playerObject.playerHealth > 0))
+														if (playerObject.playerHealth <= 0)
 																hit.collider.gameObject.SetActive (false);
 												}
 										}

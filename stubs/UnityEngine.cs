@@ -275,11 +275,6 @@ namespace UnityEngine
 			return a.x * b.x + a.y * b.y + a.z * b.z;
 		}
 
-		public static Vector3 Reflect (Vector3 inDirection, Vector3 inNormal)
-		{
-			return inDirection - inNormal * (2f * Dot(inNormal, inDirection));
-		}
-
 		public override string ToString ()
 		{
 			return "(" + x.ToString("0.0") + ", " + y.ToString("0.0") + ", " + z.ToString("0.0") + ")";
@@ -298,7 +293,6 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point;
-		public Vector3 normal;
 		public Collider collider;
 	}
 
@@ -325,7 +319,6 @@ namespace UnityEngine
 					continue;
 				nearest = distance;
 				hitInfo.point = origin + dir * distance;
-				hitInfo.normal = (hitInfo.point - go.transform.position).normalized;
 				hitInfo.collider = collider;
 			}
 			return hitInfo.collider != null;
